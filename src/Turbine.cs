@@ -1,0 +1,37 @@
+using MSCLoader;
+using ModApi.Attachable;
+using UnityEngine;
+
+namespace TurboForSatsuma
+{
+    /// <summary>
+    /// The turbine part, whose default save state puts it loose at a fixed world position.
+    /// </summary>
+    public class Turbine : Part
+    {
+        /// <summary>
+        /// The switch button uses this same default position, so both parts start at one spot.
+        /// </summary>
+        public override PartSaveInfo defaultPartSaveInfo => new PartSaveInfo()
+        {
+            installed = false,
+            position = new Vector3(1550.0829f, 4.7f, 736.39685f),
+            rotation = Quaternion.Euler(0f, 0f, 0f)
+        };
+
+
+        public override GameObject rigidPart { get; set; }
+        public override GameObject activePart { get; set; }
+        /// <summary>
+        /// This exposes the part's current save state so it can be written out with the other
+        /// parts.
+        /// </summary>
+        internal PartSaveInfo getPartSaveInfo => getSaveInfo();
+
+        public Turbine(PartSaveInfo inPartSaveInfo, Trigger inPartTrigger, Vector3 inPartPosition,
+            Quaternion inPartRotation, GameObject part, GameObject parent) : base(inPartSaveInfo, part, parent,
+            inPartTrigger, inPartPosition, inPartRotation)
+        {
+        }
+    }
+}
