@@ -5,7 +5,8 @@ using UnityEngine;
 namespace TurboForSatsuma
 {
     /// <summary>
-    /// The mod that MSCLoader loads: it creates the kit's eight parts and saves them with Safeinfo.
+    /// The mod that MSCLoader loads: it creates the kit's eight parts, saves them with Safeinfo
+    /// and hands Boost to the car.
     /// </summary>
     public class TurboMod : Mod
     {
@@ -23,6 +24,7 @@ namespace TurboForSatsuma
         public Pipe_2_carb pipe_2_carb;
         public Turbinegauge turbinegauge;
         public Switchbutton switchbutton;
+        private Boost boost;
 
         public Part[] parts => new Part[]
         {
@@ -53,6 +55,16 @@ namespace TurboForSatsuma
                 noRotation, new GameObject("Turbinegauge"), dashboard);
             switchbutton = new Switchbutton(saved("Switchbutton"), trigger("Switchbutton", dashboard), offset,
                 noRotation, new GameObject("Switchbutton"), dashboard);
+            boost = GameObject.Find("SATSUMA(557kg, 248)").AddComponent<Boost>();
+        }
+
+        /// <summary>
+        /// Boost runs only while it is switched on and the kit that makes boost is fitted.
+        /// </summary>
+        public override void Update()
+        {
+            boost.enabled = safeinfo.BoostOn && turbine.installed && pulley.installed && belt.installed &&
+                pipe.installed && (pipe_rac_carb.installed || pipe_2_carb.installed);
         }
 
         public override void OnSave()
